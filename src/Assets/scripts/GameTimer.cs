@@ -55,6 +55,8 @@ public class GameTimer : MonoBehaviour {
 		{
 			gameOver();
 		}
+		if(_clearWindow.activeSelf)
+			clear();
 	}
 
 	

@@ -32,5 +32,6 @@ public class granaryTrigger : MonoBehaviour {
 	
 	
 	void OnTriggerEnter (Collider other) {
+		grLife -= 1;
 	}
 }
