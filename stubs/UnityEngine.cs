@@ -1,5 +1,4 @@
 // A plain stand-in for the Unity engine, written from the scripts' and the start's calls.
-// Vector3 is .NET's, with Unity's one and Angle.
 global using Vector3 = System.Numerics.Vector3;
 using System;
 using System.Collections.Generic;

@@ -90,6 +90,7 @@ public class LevelTests {
 		Equal("economySeed", seed.name);
 		Equal(new Vector3(-2, 0.5f, 5), seed.transform.position);
 		Same(seed.transform, GameObject.scene[^1].transform.parent);
+		Null(farm.AttachedPlant.transform.parent);
 	}
 
 	[Fact]

@@ -54,9 +54,9 @@ public class PlantFarm : MonoBehaviour {
 		
 		Vector3 newPos = hit.collider.transform.position+new Vector3(0,0.5f,0);
 		SelectedPlant=Instantiate(SelectedPlant,newPos,transform.rotation) as GameObject;
-		AttachedPlant=Instantiate(AttachedPlant,newPos,transform.rotation) as GameObject;
+		GameObject attached=Instantiate(AttachedPlant,newPos,transform.rotation) as GameObject;
 			
-		AttachedPlant.transform.parent = SelectedPlant.transform;	
+		attached.transform.parent = SelectedPlant.transform;	
 		SelectedPlant=null;
 		}
 
