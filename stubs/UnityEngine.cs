@@ -31,7 +31,6 @@ public class GameObject : Object {
 		scene.Add(this);
 	}
 
-	public GameObject gameObject => this;
 	public void SetActive(bool value) => activeSelf = value;
 	public static GameObject Find(string path) => scene.Find(o => o.name == path.Split('/')[^1]);
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();

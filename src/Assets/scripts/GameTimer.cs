@@ -18,8 +18,8 @@ public class GameTimer : MonoBehaviour {
 
 	void Awake(){
 		
-	_clearWindow=GameObject.Find("/UI Root/gameGUI/07_clearWindow").gameObject;
-	_gameoverWindow=GameObject.Find("/UI Root/gameGUI/06_gameOverWindow").gameObject;
+	_clearWindow=GameObject.Find("/UI Root/gameGUI/07_clearWindow");
+	_gameoverWindow=GameObject.Find("/UI Root/gameGUI/06_gameOverWindow");
 	}
 	
 	void Start () {
